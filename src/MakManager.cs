@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Places runs of a randomly chosen prefab along the points of randomCreator, two seconds after
+/// start.
+/// </summary>
+public class MakManager : MonoBehaviour
+{
+	private void Awake()
+	{
+		this.rc = base.GetComponent<randomCreator>();
+	}
+
+    System.Collections.IEnumerator Start()
+    { 
+        yield return new WaitForSeconds(2f);
+		for (int i = 0; i < 5 ; i++ )
+		{
+			int num = this.rc.points.Count;
+			// Start index stays at least 100 from either end; needs at least 200 points or
+			// Random.Range gets an empty span.
+			this.instanciar(UnityEngine.Random.Range(100, num - 100), UnityEngine.Random.Range(0, this.mask.Length));
+		}
+	}
+
+	private void instanciar(int i, int x)
+	{
+		int num = 0;
+		// Up to 39 steps plus one lookahead, so i + num + 1 reaches i + 40, within the 100-point
+		// margin.
+		int num2 = UnityEngine.Random.Range(20, 40);
+		for (int j = 0; j < num2; j++)
+		{
+			num++;
+			// Skips points that already hold a child.
+			bool flag = this.rc.points[i + num].transform.childCount == 0;
+			if (flag)
+			{
+				GameObject original = this.mask[x];
+				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(original, Vector3.zero, Quaternion.identity);
+				gameObject.transform.position = this.rc.points[i + num].transform.position;
+				gameObject.transform.LookAt(this.rc.points[i + num + 1]);
+				// Every third step (j = 0, 3, 6...) enables particles on the placed copy.
+				bool flag2 = j % 3 == 0;
+				if (flag2)
+				{
+					gameObject.GetComponent<ParticleActive>().enabled = true;
+				}
+			}
+		}
+	}
+
+	private void Update()
+	{
+	}
+
+	public randomCreator rc;
+
+	public GameObject[] mask;
+}

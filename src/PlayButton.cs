@@ -1,0 +1,31 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class PlayButton : MonoBehaviour
+{
+	public void boton(string x)
+		{
+        // Until the tutorial has set "First", every play request goes to the tutorial scene.
+        if (PlayerPrefs.GetInt("First") == 0)
+            x = "tutorial";
+        if (this.anim)
+			{
+				// The coroutine is only started; loading begins at once without waiting the 0.7
+				// seconds.
+				base.StartCoroutine(this.button(x));
+			}
+		SceneManager.LoadSceneAsync(x);
+
+	}
+
+	private IEnumerator button(string x)
+	{
+		this.anim.enabled = true;
+		yield return new WaitForSeconds(0.7f);
+		yield break;
+	}
+
+	public Animator anim;
+}

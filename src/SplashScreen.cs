@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class SplashScreen : MonoBehaviour
+{
+	private void Update()
+	{
+		// cambio is set from outside, typically by an animation event.
+		bool flag = this.cambio;
+		if (flag)
+		{
+			SceneManager.LoadScene("Menu");
+		}
+	}
+
+	public bool cambio;
+}
