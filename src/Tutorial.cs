@@ -21,7 +21,7 @@ public class Tutorial : MonoBehaviour
 	/// </summary>
 	private void OnTriggerEnter(Collider other)
 	{
-		this.pj.canMove = false;
+		this.pj.CanControl = false;
 		this.timesc(this.TS);
 		this.popup.SetActive(true);
         // Same ";" replacement as IdiomaLoader, quotes included.
@@ -36,5 +36,5 @@ public class Tutorial : MonoBehaviour
 
 	public float TS;
     public IdiomaManager IM;
-	public PJ pj;
+	public ball pj;
 }

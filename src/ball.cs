@@ -54,7 +54,7 @@ public class ball : MonoBehaviour
 
     private float y;
 
-    private bool CanControl;
+    public bool CanControl;
 
     public GameObject mesh;
 
