@@ -27,8 +27,8 @@ public class IdiomaLoader : MonoBehaviour {
 		} else {
 
 			IM = GameObject.FindGameObjectWithTag ("Manager").GetComponent<IdiomaManager> ();
-			// Each ";" becomes a newline wrapped in single quotes, which show in the text.
-			GetComponent<Text> ().text = textos[IM.id].Replace (";","'\n'");
+			// Each ";" becomes a line break.
+			GetComponent<Text> ().text = textos[IM.id].Replace (";","\n");
 
 
 		}

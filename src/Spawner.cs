@@ -7,8 +7,8 @@ public class Spawner : MonoBehaviour
 {
 	private System.Collections.IEnumerator Start()
 	{
-        // v starts from velocidad, but only v grows; velocidad, which everything moves by, stays
-        // fixed.
+        // v starts from velocidad; FixedUpdate grows it and hands it on to velocidad, which
+        // everything moves by.
         v = velocidad;
         while (this.x < this.numSpawns)
 		{
@@ -53,6 +53,7 @@ public class Spawner : MonoBehaviour
     {
         // Growth rate scales with "ChallengeLevel"; level 0 means no growth.
         v += Time.deltaTime * (0.0005f * PlayerPrefs.GetInt("ChallengeLevel"));
+        velocidad = v;
     }
     /// <summary>
     /// Queues z behind the item before it in Objs, distancia further along z; the first item goes

@@ -24,8 +24,8 @@ public class Tutorial : MonoBehaviour
 		this.pj.CanControl = false;
 		this.timesc(this.TS);
 		this.popup.SetActive(true);
-        // Same ";" replacement as IdiomaLoader, quotes included.
-        texto.text = textoAPoner[IM.id].Replace(";", "'\n'");
+        // Same ";" replacement as IdiomaLoader: each one becomes a line break.
+        texto.text = textoAPoner[IM.id].Replace(";", "\n");
 		
 	}
 
