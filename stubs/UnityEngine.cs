@@ -196,7 +196,8 @@ namespace UnityEngine
             public int frame;
         }
 
-        internal static List<GameObject> objects = new List<GameObject>();
+        /// <summary>The current scene's objects.</summary>
+        public static readonly List<GameObject> objects = new List<GameObject>();
         static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
         static readonly List<Routine> routines = new List<Routine>();
         static bool building;

@@ -256,7 +256,7 @@ namespace UnityEngine
     {
         internal static bool platformActive;
         static readonly LocalUser user = new LocalUser();
-        internal static readonly Dictionary<string, long> best = new Dictionary<string, long>();
+        public static readonly Dictionary<string, long> best = new Dictionary<string, long>();
         public static ILocalUser localUser => user;
 
         class LocalUser : ILocalUser
