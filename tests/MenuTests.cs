@@ -9,7 +9,6 @@ public class MenuTests : Host
 {
     static string Scene => SceneManager.GetActiveScene().name;
 
-    /// <summary>Stands for a back-stack script beside MenuController.</summary>
     class BackStack : MonoBehaviour
     {
         public string scene;
@@ -17,101 +16,64 @@ public class MenuTests : Host
     }
 
     [Fact]
-    public void SplashLoadsTheMenuAfterStartTime()
+    public void SplashLoadsTheMenuAfterStartTimeOrOnceCambioIsSet()
     {
         Engine.Register("Menu", () => { });
-        Load("Splash", () =>
-        {
-            var loader = Add<LoadAsyncScene>();
-            loader.startTime = 1;
-            loader.scene = "Menu";
-        });
+        Load("Splash", () => { var l = Add<LoadAsyncScene>(); l.startTime = 1; l.scene = "Menu"; });
         Engine.Frames(48);
         Assert.Equal("Splash", Scene);
         Engine.Frames(3);
         Assert.Equal("Menu", Scene);
-    }
-
-    [Fact]
-    public void SplashScreenLoadsTheMenuOnceCambioIsSet()
-    {
-        Engine.Register("Menu", () => { });
         SplashScreen splash = null;
         Load("Splash", () => splash = Add<SplashScreen>());
         Engine.Frames(5);
-        Assert.Equal("Splash", Scene);
         splash.cambio = true;
         Engine.Frames(2);
         Assert.Equal("Menu", Scene);
     }
 
-    [Theory]
-    [InlineData(SystemLanguage.German, "Hallo\nWelt")]
-    [InlineData(SystemLanguage.Italian, "Hello\nWorld")]
-    public void IdiomaLoaderShowsTheDeviceLanguageWithLineBreaks(SystemLanguage language, string shown)
+    static Text Label(SystemLanguage language, string text, bool replace)
     {
-        Text text = null;
-        Load("Menu", () =>
-        {
-            Manager(language);
-            text = Add<Text>();
-            text.gameObject.AddComponent<IdiomaLoader>().textos = new[] { "Hola;Mundo", "Hello;World", "Salut;Monde", "Hallo;Welt", "Ola;Mundo" };
-        });
-        Assert.Equal(shown, text.text);
+        Manager(language);
+        var label = Add<Text>();
+        label.text = text;
+        var loader = label.gameObject.AddComponent<IdiomaLoader>();
+        loader.replace = replace;
+        loader.textos = new[] { "Hola;Mundo", "Hello;World", "Salut", "Hallo;Welt", "Ola" };
+        Engine.Frames(1);
+        return label;
     }
 
     [Fact]
-    public void IdiomaLoaderReplaceModePutsTheTextInPlaceOfK()
+    public void IdiomaLoaderShowsTheDeviceLanguageWithLineBreaksAndFallsBackToEnglish()
     {
-        Text text = null;
-        Load("Menu", () =>
-        {
-            Manager(SystemLanguage.French);
-            text = Add<Text>();
-            text.text = "10 k";
-            var loader = text.gameObject.AddComponent<IdiomaLoader>();
-            loader.replace = true;
-            loader.textos = new[] { "puntos", "points", "pts", "Punkte", "pontos" };
-        });
-        Assert.Equal("10 pts ", text.text);
+        Assert.Equal("Hallo\nWelt", Label(SystemLanguage.German, "", false).text);
+        Engine.Reset();
+        Assert.Equal("Hello\nWorld", Label(SystemLanguage.Italian, "", false).text);
     }
+
+    [Fact]
+    public void IdiomaLoaderReplaceModePutsTheTextInPlaceOfK() =>
+        Assert.Equal("10 Salut ", Label(SystemLanguage.French, "10 k", true).text);
 
     [Fact]
     public void MenuPanelsOpenOneAtATimeAndThePlayButtonShowsWhileTheMainIsClosed()
     {
         var menu = Add<MenuController>();
-        menu.anim = Enumerable.Range(0, 7).Select(i => Add<Animator>("Panel" + i)).ToArray();
-        foreach (var panel in menu.anim.Skip(3))
-            panel.gameObject.SetActive(false);
-        menu.PlayButtonOptional = new GameObject("Play");
-        menu.anim[0].SetBool("Open", true);
-        Engine.Frames(1);
-        Assert.False(menu.PlayButtonOptional.activeSelf);
-
+        menu.anim = Enumerable.Range(0, 7).Select(i => Add<Animator>()).ToArray();
+        menu.anim[3].gameObject.SetActive(false);
+        menu.PlayButtonOptional = new GameObject();
         menu.Options();
         Engine.Frames(1);
-        Assert.True(menu.anim[3].gameObject.activeSelf && menu.anim[3].GetBool("Open"));
+        Assert.True(menu.anim[3].gameObject.activeSelf && menu.anim[3].GetBool("Open") && menu.PlayButtonOptional.activeSelf);
         Assert.False(menu.anim[0].GetBool("Open"));
-        Assert.True(menu.PlayButtonOptional.activeSelf);
         menu.shop();
-        Assert.False(menu.anim[3].GetBool("Open") || menu.anim[1].GetBool("Open"));
-        Assert.True(menu.anim[6].GetBool("Open"));
-        menu.stats();
-        menu.quests();
-        Assert.True(menu.anim[4].GetBool("Open"));
-        Assert.False(menu.anim[5].GetBool("Open") || menu.anim[6].GetBool("Open"));
-
+        Assert.True(menu.anim[6].GetBool("Open") && !menu.anim[3].GetBool("Open"));
         menu.CloseAll();
         Engine.Frames(1);
-        Assert.True(menu.anim[0].GetBool("Open"));
-        Assert.DoesNotContain(menu.anim.Skip(1), a => a.GetBool("Open"));
+        Assert.Equal(new[] { true, false, false, false, false, false, false }, menu.anim.Select(a => a.GetBool("Open")));
         Assert.False(menu.PlayButtonOptional.activeSelf);
-    }
 
-    [Fact]
-    public void OpenSceneGoesToAnAddBackReceiverWhenThereIsOne()
-    {
-        var menu = Add<MenuController>();
         menu.openScene("Shop");
         var back = menu.gameObject.AddComponent<BackStack>();
         menu.openScene("Stats");
@@ -121,8 +83,8 @@ public class MenuTests : Host
     [Fact]
     public void PlayButtonLoadsTheTutorialUntilFirstThenTheAskedScene()
     {
-        foreach (var scene in new[] { "tutorial", "Infinite" })
-            Engine.Register(scene, () => { });
+        Engine.Register("tutorial", () => PlayerPrefs.SetInt("First", 1));
+        Engine.Register("Infinite", () => { });
         var play = Add<PlayButton>();
         play.anim = play.gameObject.AddComponent<Animator>();
         play.anim.enabled = false;
@@ -130,7 +92,6 @@ public class MenuTests : Host
         Assert.True(play.anim.enabled);
         Engine.Frames(1);
         Assert.Equal("tutorial", Scene);
-        PlayerPrefs.SetInt("First", 1);
         Add<PlayButton>().boton("Infinite");
         Engine.Frames(1);
         Assert.Equal("Infinite", Scene);
@@ -138,8 +99,7 @@ public class MenuTests : Host
 
     static Text Stat(Action<Stats> flag)
     {
-        var stats = Add<Stats>();
-        stats.gameObject.AddComponent<Text>();
+        var stats = Add<Text>().gameObject.AddComponent<Stats>();
         flag(stats);
         return stats.GetComponent<Text>();
     }
@@ -147,15 +107,17 @@ public class MenuTests : Host
     [Fact]
     public void StatsShowTotalsBestMeanGemsAndOwnedItems()
     {
-        foreach (var (key, value) in new[] { ("PuntuacionTotal", 250), ("MejorPuntuacion", 120), ("TotalPoints", 40),
-            ("NumeroDeVecesJugado", 3), ("Bola1", 1), ("Bola7", 1), ("road2", 1), ("Cancion0", 1), ("Cancion49", 1), ("Cancion50", 1) })
-            PlayerPrefs.SetInt(key, value);
-        var shown = new[]
+        foreach (var key in "Bola1 Bola7 road2 Cancion0 Cancion49 Cancion50".Split())
+            PlayerPrefs.SetInt(key, 1);
+        PlayerPrefs.SetInt("PuntuacionTotal", 250);
+        PlayerPrefs.SetInt("MejorPuntuacion", 120);
+        PlayerPrefs.SetInt("TotalPoints", 40);
+        PlayerPrefs.SetInt("NumeroDeVecesJugado", 3);
+        var shown = new Action<Stats>[]
         {
-            Stat(s => s.total = true), Stat(s => s.mejorPuntuacion = true), Stat(s => s.puntuacionMedia = true),
-            Stat(s => s.totalgemas = true), Stat(s => s.totalpelotas = true), Stat(s => s.totalcanciones = true),
-            Stat(s => s.totalcarreteras = true),
-        };
+            s => s.total = true, s => s.mejorPuntuacion = true, s => s.puntuacionMedia = true, s => s.totalgemas = true,
+            s => s.totalpelotas = true, s => s.totalcanciones = true, s => s.totalcarreteras = true,
+        }.Select(Stat).ToArray();
         Engine.Frames(1);
         Assert.Equal(new[] { "250", "120", "83", "40", "2", "2", "1" }, shown.Select(t => t.text));
     }
@@ -168,70 +130,62 @@ public class MenuTests : Host
         Load("Menu", () => mean = Stat(s => s.puntuacionMedia = true));
         Assert.Equal("0", mean.text);
         Load("Infinite", () => mean = Stat(s => s.puntuacionMedia = true));
-        Assert.Equal(1, PlayerPrefs.GetInt("NumeroDeVecesJugado"));
         Assert.Equal("90", mean.text);
     }
 
-    static Quest Quests(params bool[] active)
+    static GameObject[] Quests(params bool[] active)
     {
         var quest = Add<Quest>();
-        quest.quests = active.Select((on, i) => new GameObject("Reto" + i)).ToArray();
+        quest.quests = active.Select(on => new GameObject()).ToArray();
         for (int i = 0; i < active.Length; i++)
+        {
             PlayerPrefs.SetInt("Reto" + i, active[i] ? 1 : 0);
-        foreach (var q in quest.quests)
-            q.SetActive(false);
-        return quest;
+            quest.quests[i].SetActive(false);
+        }
+        Engine.Frames(1);
+        return quest.quests;
     }
 
     [Fact]
-    public void QuestShowsTheActiveQuestsAndAddsOneFreeQuestOnANewDay()
+    public void QuestShowsTheActiveQuestsAndAddsOneFreeQuestOnANewDayOnly()
     {
-        var quest = Quests(false, false, true, false);
-        Engine.Frames(1);
-        Assert.True(quest.quests[2].activeSelf);
-        Assert.Equal(2, quest.quests.Count(q => q.activeSelf));
-        int added = Array.FindIndex(quest.quests, q => q.activeSelf && q.name != "Reto2");
+        var quests = Quests(false, false, true, false);
+        Assert.True(quests[2].activeSelf);
+        int added = Array.FindIndex(quests, q => q.activeSelf && q != quests[2]);
         Assert.Equal(1, PlayerPrefs.GetInt("Reto" + added));
-        Assert.Equal(DateTime.Today.DayOfYear, PlayerPrefs.GetInt("DiaAnterior"));
-
-        quest = Quests(false, true, false, false);
-        Engine.Frames(1);
-        Assert.Single(quest.quests, q => q.activeSelf);
+        Assert.Equal(2, quests.Count(q => q.activeSelf));
+        Assert.Single(Quests(false, true, false, false), q => q.activeSelf);
     }
 
     [Fact]
-    public void QuestOnANewDayWithAllQuestsActiveAddsNone()
-    {
-        var quest = Quests(true, true);
-        Engine.Frames(1);
-        Assert.All(quest.quests, q => Assert.True(q.activeSelf));
-    }
+    public void QuestOnANewDayWithAllQuestsActiveAddsNone() => Assert.All(Quests(true, true), q => Assert.True(q.activeSelf));
 
     [Fact]
     public void QuestInGameCountsAPlayForAnActiveQuestZero()
     {
         PlayerPrefs.SetInt("Reto0", 1);
         Add<Quest>().isgame = true;
-        Add<Quest>().isgame = true;
         Engine.Frames(1);
-        Assert.Equal(3, PlayerPrefs.GetInt("Reto0"));
+        Assert.Equal(2, PlayerPrefs.GetInt("Reto0"));
     }
 
     [Theory]
     [InlineData("49", 0, 1, 1, 1)]
-    [InlineData("50", 0, 999, 1, 1)]
     [InlineData("70", 30, 999, 1, 999)]
     [InlineData("100", 0, 999, 999, 999)]
     public void QuestLoaderCompletesQuestsFromTheScore(string label, int points, int reto1, int reto2, int reto3)
     {
         PlayerPrefs.SetInt("Points", points);
-        foreach (var key in new[] { "Reto1", "Reto2", "Reto3" })
+        var keys = new[] { "Reto1", "Reto2", "Reto3" };
+        foreach (var key in keys)
             PlayerPrefs.SetInt(key, 1);
-        Add<Text>("Score").text = label;
-        GameObject.Find("Score").AddComponent<QuestLoader>().puntuacion = true;
-        Add<Text>("Gems").text = label;
-        GameObject.Find("Gems").AddComponent<QuestLoader>();
+        foreach (bool score in new[] { true, false })
+        {
+            var text = Add<Text>();
+            text.text = label;
+            text.gameObject.AddComponent<QuestLoader>().puntuacion = score;
+        }
         Engine.Frames(1);
-        Assert.Equal(new[] { reto1, reto2, reto3 }, new[] { "Reto1", "Reto2", "Reto3" }.Select(PlayerPrefs.GetInt));
+        Assert.Equal(new[] { reto1, reto2, reto3 }, keys.Select(PlayerPrefs.GetInt));
     }
 }

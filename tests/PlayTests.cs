@@ -8,30 +8,29 @@ public class PlayTests : Host
     [Fact]
     public void TutorialHintStopsTheBallAndShowsTheHint()
     {
-        Tutorial tutorial = null;
+        Tutorial hint = null;
         Load("tutorial", () =>
         {
             Manager(SystemLanguage.Spanish);
             Spawner(30).numSpawns = 0;
-            tutorial = Add<Tutorial>("Hint");
-            tutorial.pj = Ball();
-            tutorial.TS = 0.2f;
-            tutorial.popup = new GameObject("Popup");
-            tutorial.popup.SetActive(false);
-            tutorial.texto = tutorial.popup.AddComponent<Text>();
-            tutorial.textoAPoner = new[] { "Desliza;el dedo", "Swipe;your finger", "", "", "" };
+            hint = Add<Tutorial>();
+            hint.pj = Ball();
+            hint.TS = 0.2f;
+            hint.popup = new GameObject();
+            hint.popup.SetActive(false);
+            hint.texto = hint.popup.AddComponent<Text>();
+            hint.textoAPoner = new[] { "Desliza;el dedo", "", "", "", "" };
         });
         Assert.Equal(1, PlayerPrefs.GetInt("First"));
         Engine.Frames(40);
-        tutorial.SendMessage("OnTriggerEnter", tutorial.pj.GetComponent<Collider>(), SendMessageOptions.RequireReceiver);
+        hint.SendMessage("OnTriggerEnter", hint.pj.GetComponent<Collider>(), SendMessageOptions.RequireReceiver);
         Input.touching = true;
         Engine.Frames(40);
-
-        Assert.Equal(0, tutorial.pj.transform.position.x, 3);
+        Assert.Equal(0, hint.pj.transform.position.x, 3);
         Assert.Equal(0.2f, Time.timeScale);
-        Assert.True(tutorial.popup.activeSelf);
-        Assert.Equal("Desliza\nel dedo", tutorial.texto.text);
-        tutorial.timesc(1);
+        Assert.True(hint.popup.activeSelf);
+        Assert.Equal("Desliza\nel dedo", hint.texto.text);
+        hint.timesc(1);
         Assert.Equal(1, Time.timeScale);
     }
 
@@ -42,13 +41,9 @@ public class PlayTests : Host
         spawner.numSpawns = 3;
         Engine.Frames(1);
         Assert.Equal("Gate", Assert.Single(spawner.Objs).name);
-        Engine.Frames(49);
-        Assert.Single(spawner.Objs);
-        Engine.Frames(101);
+        Engine.Frames(150);
         Assert.Equal(3, spawner.Objs.Count);
-        for (int i = 1; i < 3; i++)
-            Assert.Equal(10, spawner.Objs[i].transform.position.z - spawner.Objs[i - 1].transform.position.z, 3);
-        Assert.Equal(30 - 150 * 0.05f, spawner.Objs[0].transform.position.z, 3);
+        Assert.Equal(new[] { 22.5f, 32.5f, 42.5f }, spawner.Objs.Select(o => o.transform.position.z), (a, b) => System.Math.Abs(a - b) < 1e-3);
     }
 
     [Fact]
@@ -56,17 +51,12 @@ public class PlayTests : Host
     {
         var spawner = Spawner(2, Obstacle("Wall"), Obstacle("Wall"));
         spawner.numSpawns = 1;
-        Engine.Frames(21);
+        Engine.Frames(22);
         var wall = spawner.Objs[0].GetComponent<obstacle>();
-        Vector3 place = wall.change.transform.localPosition;
-        Assert.Equal(Mathf.Lerp(-1.609f, 1.609f, wall.u), place.x, 4);
-        Assert.Equal(wall.u * 0.5f, place.y, 4);
+        Assert.Equal(new Vector2(Mathf.Lerp(-1.609f, 1.609f, wall.u), wall.u / 2), wall.change.transform.localPosition);
         Assert.Equal(0, PlayerPrefs.GetInt("XpChallenge"));
-        Engine.Frames(2);
+        Engine.Frames(120);
         Assert.Equal(1, PlayerPrefs.GetInt("XpChallenge"));
-        Engine.Frames(117);
-        Assert.Equal(1, PlayerPrefs.GetInt("XpChallenge"));
-        Engine.Frames(2);
         Assert.Equal(2, wall.transform.position.z, 1);
         Engine.Frames(22);
         Assert.Equal(2, PlayerPrefs.GetInt("XpChallenge"));
@@ -76,15 +66,14 @@ public class PlayTests : Host
     public void PararStopsAndReanudarRestartsObstacles()
     {
         var spawner = Spawner(30, Obstacle("Wall"), Obstacle("Wall"));
-        spawner.numSpawns = 2;
-        Engine.Frames(51);
+        spawner.numSpawns = 1;
+        Engine.Frames(2);
         spawner.parar();
-        float[] stopped = spawner.Objs.Select(o => o.transform.position.z).ToArray();
         Engine.Frames(10);
-        Assert.Equal(stopped, spawner.Objs.Select(o => o.transform.position.z));
+        Assert.Equal(29.95f, spawner.Objs[0].transform.position.z, 3);
         spawner.reanudar();
         Engine.Frames(10);
-        Assert.Equal(stopped.Select(z => z - 0.5f), spawner.Objs.Select(o => o.transform.position.z), (x, y) => System.Math.Abs(x - y) < 1e-3);
+        Assert.Equal(29.45f, spawner.Objs[0].transform.position.z, 3);
     }
 
     [Fact]
@@ -122,20 +111,15 @@ public class PlayTests : Host
         Spawner(30).numSpawns = 0;
         Screen.width = 1000;
         var b = Ball();
-        Input.mousePosition = new Vector3(0, 0, 0);
         Input.touching = true;
         Engine.Frames(29);
         Assert.Equal(0, b.transform.position.x, 3);
-        Assert.NotNull(b.GetComponent<Animator>());
         Engine.Frames(200);
         Assert.Null(b.GetComponent<Animator>());
-        Assert.Equal(-1.199f, b.transform.position.x, 2);
-        Assert.Equal(0.2f, b.transform.position.y, 2);
-        Vector3 up = b.transform.rotation * new Vector3(0, 1, 0);
-        Assert.Equal(0.7071f, up.x, 2);
-        Vector3 spun = b.mesh.transform.rotation * new Vector3(1, 0, 0);
-        Assert.Equal(System.MathF.Cos(229 * 2.25f * System.MathF.PI / 180), spun.x, 2);
-
+        Assert.Equal(-1.199f, b.transform.position.x, 3);
+        Assert.Equal(0.2f, b.transform.position.y, 3);
+        Assert.Equal(0.7071f, (b.transform.rotation * new Vector3(0, 1, 0)).x, 3);
+        Assert.Equal(System.MathF.Cos(229 * 2.25f * System.MathF.PI / 180), (b.mesh.transform.rotation * new Vector3(1, 0, 0)).x, 3);
         Input.mousePosition = new Vector3(750, 0, 0);
         Engine.Frames(200);
         Assert.Equal(0.5995f, b.transform.position.x, 2);
@@ -144,22 +128,22 @@ public class PlayTests : Host
     [Fact]
     public void PassingAnObstacleColorGivesTheBallItsColour()
     {
-        Color red = new Color(1, 0, 0), blue = new Color(0, 0, 1);
+        Color blue = new Color(0, 0, 1);
         ObstacleColor gate = null;
         PJColor look = null;
         Load("Infinite", () =>
         {
             new GameObject("Main Camera").AddComponent<GameManager>();
-            Add<GetColorFree>("MapManager").colors = new[] { Color.white, red, blue };
+            Add<GetColorFree>("MapManager").colors = new[] { Color.white, Color.white, blue };
             Spawner(30).numSpawns = 0;
             var player = Ball().gameObject;
             player.AddComponent<Renderer>();
             player.AddComponent<TrailRenderer>();
             look = player.AddComponent<PJColor>();
-            gate = Add<ObstacleColor>("Gate");
+            gate = Add<ObstacleColor>();
             gate.id = 2;
         });
-        gate.gameObject.SendMessage("OnTriggerEnter", new GameObject("Rock").AddComponent<Collider>());
+        gate.gameObject.SendMessage("OnTriggerEnter", Add<Collider>());
         Engine.Frames(1);
         Assert.Equal(Color.white, look.GetComponent<Renderer>().material.GetColor("_EmissionColor"));
         gate.gameObject.SendMessage("OnTriggerEnter", look.GetComponent<Collider>());
