@@ -3,6 +3,7 @@ using PathCreation;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scenes;
 
 public class LooksTests : Host
 {

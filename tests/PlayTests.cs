@@ -2,6 +2,7 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scenes;
 
 public class PlayTests : Host
 {
@@ -12,7 +13,7 @@ public class PlayTests : Host
         Load("tutorial", () =>
         {
             Manager(SystemLanguage.Spanish);
-            Spawner(30).numSpawns = 0;
+            Spawner(30, 0);
             hint = Add<Tutorial>();
             hint.pj = Ball();
             hint.TS = 0.2f;
@@ -37,8 +38,7 @@ public class PlayTests : Host
     [Fact]
     public void SpawnerQueuesPrefabOneFirstThenOneASecondDistanciaBehind()
     {
-        var spawner = Spawner(30, Obstacle("Wall"), Obstacle("Gate"));
-        spawner.numSpawns = 3;
+        var spawner = Spawner(30, 3, Obstacle("Wall"), Obstacle("Gate"));
         Engine.Frames(1);
         Assert.Equal("Gate", Assert.Single(spawner.Objs).name);
         Engine.Frames(150);
@@ -49,8 +49,7 @@ public class PlayTests : Host
     [Fact]
     public void ObstacleTakesAPlaceOnItsCurveAndCountsOncePerPass()
     {
-        var spawner = Spawner(2, Obstacle("Wall"), Obstacle("Wall"));
-        spawner.numSpawns = 1;
+        var spawner = Spawner(2, 1, Obstacle("Wall"), Obstacle("Wall"));
         Engine.Frames(22);
         var wall = spawner.Objs[0].GetComponent<obstacle>();
         Assert.Equal(new Vector2(Mathf.Lerp(-1.609f, 1.609f, wall.u), wall.u / 2), wall.change.transform.localPosition);
@@ -65,8 +64,7 @@ public class PlayTests : Host
     [Fact]
     public void PararStopsAndReanudarRestartsObstacles()
     {
-        var spawner = Spawner(30, Obstacle("Wall"), Obstacle("Wall"));
-        spawner.numSpawns = 1;
+        var spawner = Spawner(30, 1, Obstacle("Wall"), Obstacle("Wall"));
         Engine.Frames(2);
         spawner.parar();
         Engine.Frames(10);
@@ -79,10 +77,7 @@ public class PlayTests : Host
     [Fact]
     public void OrbMovesIsQueuedAgainBehindTheCameraAndStops()
     {
-        var orb = new GameObject("Orb", prefab: true);
-        orb.AddComponent<OrbeMovimiento>();
-        var spawner = Spawner(1, orb, orb);
-        spawner.numSpawns = 1;
+        var spawner = Spawner(1, 1, Orb(), Orb());
         Engine.Frames(110);
         Assert.Equal(-4.45f, spawner.Objs[0].transform.position.z, 2);
         Engine.Frames(15);
@@ -96,8 +91,7 @@ public class PlayTests : Host
     [Fact]
     public void SpeedGrowsWithChallengeLevelOnly()
     {
-        var spawner = Spawner(30);
-        spawner.numSpawns = 0;
+        var spawner = Spawner(30, 0);
         Engine.Frames(100);
         Assert.Equal(0.05f, spawner.velocidad);
         PlayerPrefs.SetInt("ChallengeLevel", 2);
@@ -108,7 +102,7 @@ public class PlayTests : Host
     [Fact]
     public void BallFollowsThePointerAfterTheIntroTiltingAndSpinning()
     {
-        Spawner(30).numSpawns = 0;
+        Spawner(30, 0);
         Screen.width = 1000;
         var b = Ball();
         Input.touching = true;
@@ -135,7 +129,7 @@ public class PlayTests : Host
         {
             new GameObject("Main Camera").AddComponent<GameManager>();
             Add<GetColorFree>("MapManager").colors = new[] { Color.white, Color.white, blue };
-            Spawner(30).numSpawns = 0;
+            Spawner(30, 0);
             var player = Ball().gameObject;
             player.AddComponent<Renderer>();
             player.AddComponent<TrailRenderer>();

@@ -4,6 +4,7 @@ using OneSignalPush;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Scenes;
 
 public class ShopTests : Host
 {
@@ -68,7 +69,7 @@ public class ShopTests : Host
     [Fact]
     public void SetTimescaleZeroPausesTheGame()
     {
-        Spawner(30).numSpawns = 0;
+        Spawner(30, 0);
         var orb = Add<OrbeMovimiento>();
         Add<SetTimescale>().change(0);
         Engine.Frames(10);
