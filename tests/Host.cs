@@ -17,4 +17,12 @@ public abstract class Host
         SceneManager.LoadScene(scene);
         Engine.Frame();
     }
+
+    /// <summary>Loads one of the game's scenes as the example builds it, and runs frames.</summary>
+    protected static void Play(string scene, int frames)
+    {
+        Scenes.Register();
+        SceneManager.LoadScene(scene);
+        Engine.Frames(frames);
+    }
 }

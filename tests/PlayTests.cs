@@ -1,6 +1,5 @@
 using System.Linq;
 using UnityEngine;
-using UnityEngine.UI;
 using Xunit;
 using static Scenes;
 
@@ -9,28 +8,16 @@ public class PlayTests : Host
     [Fact]
     public void TutorialHintStopsTheBallAndShowsTheHint()
     {
-        Tutorial hint = null;
-        Load("tutorial", () =>
-        {
-            Manager(SystemLanguage.Spanish);
-            Spawner(30, 0);
-            hint = Add<Tutorial>();
-            hint.pj = Ball();
-            hint.TS = 0.2f;
-            hint.popup = new GameObject();
-            hint.popup.SetActive(false);
-            hint.texto = hint.popup.AddComponent<Text>();
-            hint.textoAPoner = new[] { "Desliza;el dedo", "", "", "", "" };
-        });
+        Play("tutorial", 40);
         Assert.Equal(1, PlayerPrefs.GetInt("First"));
-        Engine.Frames(40);
+        var hint = Object.FindObjectOfType<Tutorial>();
         hint.SendMessage("OnTriggerEnter", hint.pj.GetComponent<Collider>(), SendMessageOptions.RequireReceiver);
         Input.touching = true;
         Engine.Frames(40);
         Assert.Equal(0, hint.pj.transform.position.x, 3);
-        Assert.Equal(0.2f, Time.timeScale);
+        Assert.Equal(0.1f, Time.timeScale);
         Assert.True(hint.popup.activeSelf);
-        Assert.Equal("Desliza\nel dedo", hint.texto.text);
+        Assert.Equal("Desliza\npara esquivar", hint.texto.text);
         hint.timesc(1);
         Assert.Equal(1, Time.timeScale);
     }
@@ -122,29 +109,18 @@ public class PlayTests : Host
     [Fact]
     public void PassingAnObstacleColorGivesTheBallItsColour()
     {
-        Color blue = new Color(0, 0, 1);
-        ObstacleColor gate = null;
-        PJColor look = null;
-        Load("Infinite", () =>
-        {
-            new GameObject("Main Camera").AddComponent<GameManager>();
-            Add<GetColorFree>("MapManager").colors = new[] { Color.white, Color.white, blue };
-            Spawner(30, 0);
-            var player = Ball().gameObject;
-            player.AddComponent<Renderer>();
-            player.AddComponent<TrailRenderer>();
-            look = player.AddComponent<PJColor>();
-            gate = Add<ObstacleColor>();
-            gate.id = 2;
-        });
-        gate.gameObject.SendMessage("OnTriggerEnter", Add<Collider>());
+        Play("Infinite", 2);
+        var gate = Object.FindObjectOfType<ObstacleColor>();
+        var look = Object.FindObjectOfType<PJColor>();
+        gate.SendMessage("OnTriggerEnter", Add<Collider>(), SendMessageOptions.RequireReceiver);
         Engine.Frames(1);
         Assert.Equal(Color.white, look.GetComponent<Renderer>().material.GetColor("_EmissionColor"));
-        gate.gameObject.SendMessage("OnTriggerEnter", look.GetComponent<Collider>());
+        gate.SendMessage("OnTriggerEnter", look.GetComponent<Collider>(), SendMessageOptions.RequireReceiver);
         Engine.Frames(1);
-        Assert.Equal(blue, look.GetComponent<Renderer>().material.GetColor("_EmissionColor"));
+        Color shown = Object.FindObjectOfType<GetColorFree>().colors[gate.id];
+        Assert.Equal(shown, look.GetComponent<Renderer>().material.GetColor("_EmissionColor"));
         Gradient trail = look.GetComponent<TrailRenderer>().colorGradient;
-        Assert.Equal(new[] { blue, blue, Color.white }, trail.colorKeys.Select(k => k.color));
+        Assert.Equal(new[] { shown, shown, Color.white }, trail.colorKeys.Select(k => k.color));
         Assert.Equal(new[] { 1f, 0f }, trail.alphaKeys.Select(k => k.alpha));
     }
 }
