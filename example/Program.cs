@@ -25,6 +25,7 @@ static class Program
         SceneManager.LoadScene("Splash");
         Step("splash", 30);
         Step("menu loaded", 30);
+        Console.WriteLine("daily quest: " + string.Join(", ", Enumerable.Range(0, 4).Where(i => PlayerPrefs.GetInt("Reto" + i) > 0).Select(i => "Reto" + i)));
         Object.FindObjectOfType<PlayButton>().boton("Infinite");
         Step("play: first time", 40);
         var hint = Object.FindObjectOfType<Tutorial>();

@@ -85,7 +85,10 @@ public static class Scenes
             var play = Add<PlayButton>("Play");
             play.anim = play.gameObject.AddComponent<Animator>();
             Add<Text>("Best").gameObject.AddComponent<Stats>().mejorPuntuacion = true;
-            Add<Quest>().quests = Enumerable.Range(0, 4).Select(i => new GameObject("Reto" + i)).ToArray();
+            var quest = Add<Quest>();
+            quest.quests = Enumerable.Range(0, 4).Select(i => new GameObject("Reto" + i)).ToArray();
+            foreach (var q in quest.quests)
+                q.SetActive(false);
             Add<Text>("Title").gameObject.AddComponent<IdiomaLoader>().textos = Texts("Esquiva;y corre", "Dodge;and run");
         });
         Engine.Register("tutorial", () =>
