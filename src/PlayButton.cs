@@ -12,11 +12,11 @@ public class PlayButton : MonoBehaviour
             x = "tutorial";
         if (this.anim)
 			{
-				// The coroutine is only started; loading begins at once without waiting the 0.7
-				// seconds.
+				// Loading begins once the button's animation has played for 0.7 seconds.
 				base.StartCoroutine(this.button(x));
 			}
-		SceneManager.LoadSceneAsync(x);
+		else
+			SceneManager.LoadSceneAsync(x);
 
 	}
 
@@ -24,6 +24,7 @@ public class PlayButton : MonoBehaviour
 	{
 		this.anim.enabled = true;
 		yield return new WaitForSeconds(0.7f);
+		SceneManager.LoadSceneAsync(x);
 		yield break;
 	}
 

@@ -91,7 +91,7 @@ public class MenuTests : Host
         play.anim.enabled = false;
         play.boton("Infinite");
         Assert.True(play.anim.enabled);
-        Engine.Frames(1);
+        Engine.Frames(36);
         Assert.Equal("tutorial", Scene);
         Add<PlayButton>().boton("Infinite");
         Engine.Frames(1);
