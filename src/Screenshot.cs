@@ -10,6 +10,8 @@ public class Screenshot : MonoBehaviour
 		this.IM = GameObject.FindGameObjectWithTag("Manager").GetComponent<IdiomaManager>();
 		// Half a second delay lets the scene render before capture.
 		yield return new WaitForSeconds(0.5f);
+		// The texture is read once the frame has been drawn.
+		yield return new WaitForEndOfFrame();
 		// Saved under persistentDataPath, the path the share button reads.
 		ScreenCapture.CaptureScreenshot("InfinityRush.jpg", 1);
 		this.imagen.texture = ScreenCapture.CaptureScreenshotAsTexture(1);

@@ -298,12 +298,18 @@ namespace UnityEngine
                 ((MonoBehaviour)c).StartCoroutine(routine);
         }
 
-        /// <summary>Runs a coroutine to its next yield: null waits a frame, WaitForSeconds scaled time.</summary>
+        /// <summary>Runs a coroutine to its next yield: null waits a frame, WaitForSeconds scaled time,
+        /// WaitForEndOfFrame none, as coroutines run here once the frame is done.</summary>
         internal static void Step(Routine r)
         {
             routines.Remove(r);
             if (!r.body.MoveNext())
                 return;
+            if (r.body.Current is WaitForEndOfFrame)
+            {
+                Step(r);
+                return;
+            }
             r.frame = frame;
             r.until = time + (r.body.Current is WaitForSeconds w ? w.seconds : 0);
             routines.Add(r);

@@ -123,6 +123,8 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
+    public class WaitForEndOfFrame { }
+
     public class AsyncOperation
     {
         public bool isDone { get; internal set; }
