@@ -18,10 +18,9 @@ public class MakManager : MonoBehaviour
         yield return new WaitForSeconds(2f);
 		for (int i = 0; i < 5 ; i++ )
 		{
-			int num = this.rc.points.Count;
 			// Start index stays at least 100 from either end; needs at least 200 points or
 			// Random.Range gets an empty span.
-			this.instanciar(UnityEngine.Random.Range(100, num - 100), UnityEngine.Random.Range(0, this.mask.Length));
+			this.instanciar(UnityEngine.Random.Range(100, this.rc.points.Count - 100), UnityEngine.Random.Range(0, this.mask.Length));
 		}
 	}
 
@@ -35,16 +34,13 @@ public class MakManager : MonoBehaviour
 		{
 			num++;
 			// Skips points that already hold a child.
-			bool flag = this.rc.points[i + num].transform.childCount == 0;
-			if (flag)
+			if (this.rc.points[i + num].transform.childCount == 0)
 			{
-				GameObject original = this.mask[x];
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(original, Vector3.zero, Quaternion.identity);
+				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.mask[x], Vector3.zero, Quaternion.identity);
 				gameObject.transform.position = this.rc.points[i + num].transform.position;
 				gameObject.transform.LookAt(this.rc.points[i + num + 1]);
 				// Every third step (j = 0, 3, 6...) enables particles on the placed copy.
-				bool flag2 = j % 3 == 0;
-				if (flag2)
+				if (j % 3 == 0)
 				{
 					gameObject.GetComponent<ParticleActive>().enabled = true;
 				}

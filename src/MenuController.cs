@@ -17,8 +17,7 @@ public class MenuController : MonoBehaviour
 	private void Update()
 	{
 		// Play button is visible only while the main panel is closed.
-		bool flag = !this.anim[0].GetBool("Open");
-		if (flag)
+		if (!this.anim[0].GetBool("Open"))
 		{
 			this.PlayButtonOptional.SetActive(true);
 		}
@@ -71,8 +70,7 @@ public class MenuController : MonoBehaviour
 	{
 		for (int i = 1; i < this.anim.Length; i++)
 		{
-			bool activeSelf = this.anim[i].gameObject.activeSelf;
-			if (activeSelf)
+			if (this.anim[i].gameObject.activeSelf)
 			{
 				this.anim[i].SetBool("Open", false);
 			}

@@ -25,7 +25,6 @@ public class PlayButton : MonoBehaviour
 		this.anim.enabled = true;
 		yield return new WaitForSeconds(0.7f);
 		SceneManager.LoadSceneAsync(x);
-		yield break;
 	}
 
 	public Animator anim;

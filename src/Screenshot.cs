@@ -21,7 +21,6 @@ public class Screenshot : MonoBehaviour
 		this.screencapture.SetActive(true);
 		this.logo.SetActive(false);
 		print(this.path + "/InfinityRush.jpg");
-		yield break;
 	}
 
 	public void boton()

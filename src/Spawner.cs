@@ -16,15 +16,13 @@ public class Spawner : MonoBehaviour
             // The first spawn always uses prefab[1], so prefab needs at least two entries.
             if (x == 0)
             {
-                GameObject test = UnityEngine.Object.Instantiate<GameObject>(this.prefab[1], base.transform.position, Quaternion.identity);
-                this.Objs.Add(test);
-                goo = test;
+                goo = UnityEngine.Object.Instantiate<GameObject>(this.prefab[1], base.transform.position, Quaternion.identity);
+                this.Objs.Add(goo);
             }
             else
 			{
-				GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.prefab[UnityEngine.Random.Range(0, this.prefab.Length)], base.transform.position, Quaternion.identity);
-                this.Objs.Add(gameObject);
-                goo = gameObject;
+				goo = UnityEngine.Object.Instantiate<GameObject>(this.prefab[UnityEngine.Random.Range(0, this.prefab.Length)], base.transform.position, Quaternion.identity);
+                this.Objs.Add(goo);
             }
 			this.x++;
             this.Organizar(goo);
@@ -32,7 +30,6 @@ public class Spawner : MonoBehaviour
             // One spawn per second until numSpawns exist.
             yield return new WaitForSeconds(1f);
 		}
-		yield break;
 	}
     public void parar()
     {

@@ -6,8 +6,7 @@ public class SplashScreen : MonoBehaviour
 	private void Update()
 	{
 		// cambio is set from outside, typically by an animation event.
-		bool flag = this.cambio;
-		if (flag)
+		if (this.cambio)
 		{
 			SceneManager.LoadScene("Menu");
 		}

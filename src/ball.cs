@@ -21,15 +21,14 @@ public class ball : MonoBehaviour
 	private void Awake()
 	{
         this.spw = GameObject.Find("Spawner").GetComponent<Spawner>();
-        this.max = (float)Screen.width;
+        this.max = Screen.width;
 	}
 
 	private void Update()
 	{
 		// Touch x as a 0-1 fraction of screen width.
 		this.pos = Input.mousePosition.x / this.max;
-		bool flag = Input.GetMouseButton(0) && this.CanControl;
-		if (flag)
+		if (Input.GetMouseButton(0) && this.CanControl)
 		{
 			this.tolerp = this.pos;
 		}

@@ -38,8 +38,7 @@ public class obstacle : MonoBehaviour
 	private void Update()
 	{
 		this.cambiar(Mathf.Lerp(-this.range, this.range, this.u), this.u);
-		bool flag = base.transform.position.z < -5f;
-		if (flag)
+		if (base.transform.position.z < -5f)
 		{
             // Reset before recycling so the next pass can count again.
             anim.SetBool("good", false);
