@@ -26,23 +26,23 @@ public class MakManager : MonoBehaviour
 
 	private void instanciar(int i, int x)
 	{
-		int num = 0;
-		// Up to 39 steps plus one lookahead, so i + num + 1 reaches i + 40, within the 100-point
+		int step = 0;
+		// Up to 39 steps plus one lookahead, so i + step + 1 reaches i + 40, within the 100-point
 		// margin.
-		int num2 = UnityEngine.Random.Range(20, 40);
-		for (int j = 0; j < num2; j++)
+		int length = UnityEngine.Random.Range(20, 40);
+		for (int j = 0; j < length; j++)
 		{
-			num++;
+			step++;
 			// Skips points that already hold a child.
-			if (this.rc.points[i + num].transform.childCount == 0)
+			if (this.rc.points[i + step].transform.childCount == 0)
 			{
-				GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(this.mask[x], Vector3.zero, Quaternion.identity);
-				gameObject.transform.position = this.rc.points[i + num].transform.position;
-				gameObject.transform.LookAt(this.rc.points[i + num + 1]);
+				GameObject copy = (GameObject)UnityEngine.Object.Instantiate(this.mask[x], Vector3.zero, Quaternion.identity);
+				copy.transform.position = this.rc.points[i + step].transform.position;
+				copy.transform.LookAt(this.rc.points[i + step + 1]);
 				// Every third step (j = 0, 3, 6...) enables particles on the placed copy.
 				if (j % 3 == 0)
 				{
-					gameObject.GetComponent<ParticleActive>().enabled = true;
+					copy.GetComponent<ParticleActive>().enabled = true;
 				}
 			}
 		}

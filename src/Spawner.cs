@@ -10,22 +10,22 @@ public class Spawner : MonoBehaviour
         // v starts from velocidad; FixedUpdate grows it and hands it on to velocidad, which
         // everything moves by.
         v = velocidad;
-        while (this.x < this.numSpawns)
+        while (this.spawnCount < this.numSpawns)
 		{
-            GameObject goo = null;
+            GameObject spawned = null;
             // The first spawn always uses prefab[1], so prefab needs at least two entries.
-            if (x == 0)
+            if (spawnCount == 0)
             {
-                goo = UnityEngine.Object.Instantiate<GameObject>(this.prefab[1], base.transform.position, Quaternion.identity);
-                this.Objs.Add(goo);
+                spawned = UnityEngine.Object.Instantiate<GameObject>(this.prefab[1], base.transform.position, Quaternion.identity);
+                this.Objs.Add(spawned);
             }
             else
 			{
-				goo = UnityEngine.Object.Instantiate<GameObject>(this.prefab[UnityEngine.Random.Range(0, this.prefab.Length)], base.transform.position, Quaternion.identity);
-                this.Objs.Add(goo);
+				spawned = UnityEngine.Object.Instantiate<GameObject>(this.prefab[UnityEngine.Random.Range(0, this.prefab.Length)], base.transform.position, Quaternion.identity);
+                this.Objs.Add(spawned);
             }
-			this.x++;
-            this.Organizar(goo);
+			this.spawnCount++;
+            this.Organizar(spawned);
 
             // One spawn per second until numSpawns exist.
             yield return new WaitForSeconds(1f);
@@ -53,24 +53,24 @@ public class Spawner : MonoBehaviour
         velocidad = v;
     }
     /// <summary>
-    /// Queues z behind the item before it in Objs, distancia further along z; the first item goes
+    /// Queues obj behind the item before it in Objs, distancia further along z; the first item goes
     /// to the spawner position.
     /// </summary>
-    public void Organizar(GameObject z)
+    public void Organizar(GameObject obj)
     {
-        if (Objs.Contains(z)) { 
+        if (Objs.Contains(obj)) { 
             
             // Uses the list order, not the current positions, so spacing follows spawn order.
-            if (Objs.LastIndexOf(z) > 0)
+            if (Objs.LastIndexOf(obj) > 0)
             {
-                z.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, Objs[Objs.LastIndexOf(z)-1].transform.position.z + this.distancia);
+                obj.transform.position = new Vector3(base.transform.position.x, base.transform.position.y, Objs[Objs.LastIndexOf(obj)-1].transform.position.z + this.distancia);
             }
             else
-                z.transform.position = base.transform.position;
+                obj.transform.position = base.transform.position;
         }
     }
 
-	private int x;
+	private int spawnCount;
 
 	public GameObject[] prefab;
 

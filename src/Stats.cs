@@ -43,43 +43,43 @@ public class Stats : MonoBehaviour
 		}
 		if (this.totalpelotas)
 		{
-			int num = 0;
+			int pelotas = 0;
 			this.texto = base.gameObject.GetComponent<Text>();
 			// Counts owned items among keys 0-49; higher indices are ignored.
 			for (int i = 0; i < 50; i++)
 			{
 				if (PlayerPrefs.GetInt("Bola" + i) != 0)
 				{
-					num++;
+					pelotas++;
 				}
 			}
-			this.texto.text = num.ToString();
+			this.texto.text = pelotas.ToString();
 		}
 		if (this.totalcarreteras)
 		{
-			int num2 = 0;
+			int carreteras = 0;
 			this.texto = base.gameObject.GetComponent<Text>();
 			for (int j = 0; j < 50; j++)
 			{
 				if (PlayerPrefs.GetInt("road" + j) != 0)
 				{
-					num2++;
+					carreteras++;
 				}
 			}
-			this.texto.text = num2.ToString();
+			this.texto.text = carreteras.ToString();
 		}
 		if (this.totalcanciones)
 		{
-			int num3 = 0;
+			int canciones = 0;
 			this.texto = base.gameObject.GetComponent<Text>();
 			for (int k = 0; k < 50; k++)
 			{
 				if (PlayerPrefs.GetInt("Cancion" + k) != 0)
 				{
-					num3++;
+					canciones++;
 				}
 			}
-			this.texto.text = num3.ToString();
+			this.texto.text = canciones.ToString();
 		}
 	}
 
